@@ -3,7 +3,7 @@ using UnityEngine;
 /// <summary>
 /// Stores booleans as ints, 1 for true and 0 for false. Any other stored int reads back as false.
 /// </summary>
-public class PlayerPrefsY 
+public class PlayerPrefsX 
 {
 	public static void SetBool(string name, bool booleanValue)
 	{
