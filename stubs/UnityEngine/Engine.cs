@@ -67,10 +67,12 @@ namespace UnityEngine
 			return objects;
 		}
 
+		/// <summary>
+		/// The key is down for the frame in which this is called.
+		/// </summary>
 		public static void Press(KeyCode pressed)
 		{
 			key = pressed;
-			Frame ();
 		}
 
 		/// <summary>
@@ -102,10 +104,10 @@ namespace UnityEngine
 		}
 
 		/// <summary>
-		/// One frame: Start for new scripts, a physics step, Update, coroutines, fades, then the
-		/// scene that was asked for.
+		/// One frame: Start for new scripts, the player's input, a physics step, Update, coroutines,
+		/// fades, then the scene that was asked for.
 		/// </summary>
-		public static void Frame()
+		public static void Frame(Action input = null)
 		{
 			Time.deltaTime = FrameTime * Time.timeScale;
 			foreach (MonoBehaviour script in Live ()) {
@@ -113,6 +115,9 @@ namespace UnityEngine
 					script.started = true;
 					script.Call ("Start");
 				}
+			}
+			if (input != null) {
+				input ();
 			}
 			if (Time.timeScale > 0) {
 				foreach (GameObject[] contact in contacts.ToArray ()) {

@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Linq;
 using System.Reflection;
 
 namespace UnityEngine
@@ -110,6 +111,11 @@ namespace UnityEngine
 			return default(T);
 		}
 
+		public T[] GetComponents<T>()
+		{
+			return components.OfType<T> ().ToArray ();
+		}
+
 		/// <summary>
 		/// On this object, then on its children, among active objects only.
 		/// </summary>
@@ -165,6 +171,11 @@ namespace UnityEngine
 		public T GetComponent<T>()
 		{
 			return gameObject.GetComponent<T> ();
+		}
+
+		public override string ToString()
+		{
+			return gameObject.name;
 		}
 	}
 
