@@ -25,8 +25,7 @@ public static class Game
 	{
 		Engine.quit = false;
 		Scenes.Register ();
-		Application.LoadLevel (0);
-		Engine.Frame ();
+		Engine.Begin (0);
 	}
 
 	/// <summary>
@@ -65,7 +64,7 @@ public static class Game
 	/// <summary>
 	/// The shown object of that name, else a hidden one.
 	/// </summary>
-	static GameObject Named(string name)
+	public static GameObject Named(string name)
 	{
 		GameObject[] named = Engine.Objects ().Where (g => g.name == name).ToArray ();
 		return named.FirstOrDefault (g => g.activeInHierarchy) ?? named.FirstOrDefault ();

@@ -53,6 +53,15 @@ namespace UnityEngine
 		}
 
 		/// <summary>
+		/// Loads the scene at once, as the game starts.
+		/// </summary>
+		public static void Begin(int buildIndex)
+		{
+			Load (buildIndex);
+			Swap ();
+		}
+
+		/// <summary>
 		/// An object of the host's own, outside every scene: a prefab that Instantiate copies.
 		/// </summary>
 		public static GameObject Prefab(string name)
