@@ -16,6 +16,7 @@ public abstract class Session
 		PlayerPrefs.DeleteAll ();
 		ConsoliAds.Instance.rewardedVideoLoaded = true;
 		RenderSettings.fog = false;
+		Time.timeScale = 1;
 		Game.Start ();
 	}
 
