@@ -40,6 +40,8 @@ public class PlayerScript : MonoBehaviour
 
 	private int a;
 	private int count;
+	private int parked;
+	private int healthRewards;
 
 	//-----------------------------------------------------------------------------------------
 	void Start () 
@@ -66,15 +68,15 @@ public class PlayerScript : MonoBehaviour
 		if (ParkImage.GetComponent<UnityEngine.UI.Image> ().fillAmount == 1f) 
 		{         
 			if (GameManager.Instance.selected_Level == 10) {
-				// On level 10 a latches this block. After RCCCamera is deactivated,
-				// GameObject.Find can no longer return it.
-				if (a == 0) {
+				// On level 10 parked latches this block, apart from the pickup's latch a. After
+				// RCCCamera is deactivated, GameObject.Find can no longer return it.
+				if (parked == 0) {
 					
 					speech.SetActive (true);
 					GameObject.Find ("RCCCamera").SetActive (false);
 					camera.SetActive (true);
 					GameObject.Find ("RCCCanvas").GetComponent<GameStates> ().LevelComplete ();
-					a = 1;
+					parked = 1;
 				}
 			} else {
 				Particles.SetActive (true);
@@ -159,11 +161,11 @@ public class PlayerScript : MonoBehaviour
 	//------------------------------------------------------------------------------------------
 	void RewardHealth()
 	{
-		if(ConsoliAds . Instance . IsRewardedVideoAvailable (a))
+		if(ConsoliAds . Instance . IsRewardedVideoAvailable (healthRewards))
 		{
 			// Adds half a bar and is clamped at 1, so 0.7 becomes 1.0.
 			HealthImage.GetComponent<UnityEngine.UI.Image> ().fillAmount+=0.5f;
-			a++;
+			healthRewards++;
 		}
 	}
 	//------------------------------------------------------------------------------------------
