@@ -1,6 +1,6 @@
 // The host program: does Unity's part for the game's scripts, and no more. It starts the game at
 // its splash screen and reads the player's actions from standard input, one a line, until the input
-// ends or the game quits; each line runs at least one frame.
+// ends or the game quits; each line runs at least one frame, before what it shows.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -51,7 +51,9 @@ public static class Game
 		} else if (words.Length == 3 && (command == "enter" || command == "leave" || command == "hit")) {
 			input = () => Contact (command, words [1], words [2]);
 		} else if (words.Length == 2 && command == "show") {
+			Engine.Frame ();
 			Show (words [1]);
+			return;
 		} else {
 			Console.WriteLine ("Unknown command: " + line);
 		}
