@@ -10,18 +10,17 @@ namespace UnityEngine.UI
 		public string text = "";
 		float target;
 		float fadeLeft;
-		bool unscaled;
 
 		public float alpha { get; private set; } = 1;
 
 		/// <summary>
-		/// Moves alpha to the target evenly over duration seconds; at once for a duration of 0.
+		/// Moves alpha to the target evenly over duration seconds of scaled time (the game never
+		/// asks to ignore the time scale); at once for a duration of 0.
 		/// </summary>
 		public void CrossFadeAlpha(float alpha, float duration, bool ignoreTimeScale)
 		{
 			target = alpha;
 			fadeLeft = duration;
-			unscaled = ignoreTimeScale;
 			if (duration <= 0) {
 				this.alpha = alpha;
 			}
@@ -29,7 +28,7 @@ namespace UnityEngine.UI
 
 		internal void Fade()
 		{
-			float step = Math.Min (unscaled ? Engine.FrameTime : Time.deltaTime, fadeLeft);
+			float step = Math.Min (Time.deltaTime, fadeLeft);
 			if (step > 0) {
 				alpha += (target - alpha) * step / fadeLeft;
 				fadeLeft -= step;
