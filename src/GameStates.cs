@@ -56,9 +56,10 @@ public class GameStates : MonoBehaviour {
 			Handheld.Vibrate ();
 			if (Application.loadedLevelName != "Level20") {
 				// Completing a level pays 250 cash each time it is finished, and "opl" only ever
-				// rises, so replaying an earlier level never relocks later ones.
+				// rises, so replaying an earlier level never relocks later ones. Level 10 is the
+				// last, so "opl" stops at 9, the index of its button.
 				PlayerPrefs.SetInt ("Cash", PlayerPrefs.GetInt ("Cash") + 250);
-				if (PlayerPrefs.GetInt ("opl") <= GameManager.Instance.selected_Level) {
+				if (PlayerPrefs.GetInt ("opl") <= GameManager.Instance.selected_Level && GameManager.Instance.selected_Level < 10) {
 					PlayerPrefs.SetInt ("opl", GameManager.Instance.selected_Level);
 				}
 			}

@@ -51,7 +51,10 @@ public class DrivingTests : Session
 		Assert.False (Shown ("RCCCamera"));
 		Do ("wait 2");
 		Assert.True (Shown ("LevelCompPanel"));
-		Assert.Equal (10, PlayerPrefs.GetInt ("opl"));
+		Assert.Equal (9, PlayerPrefs.GetInt ("opl"));
+		Do ("click Next", "click Play", "wait 0.02");
+		Assert.True (Get<Button> ("Level10").interactable);
+		Assert.DoesNotContain ("Exception", output.ToString ());
 	}
 
 	[Fact]
