@@ -49,7 +49,7 @@ public class RewardedVideoHelper : MonoBehaviour
 
     void OnEnable()
     {
-        // Completion callbacks from the SDK also dispatch the currently stored reason.
+        // Completion callbacks from the SDK dispatch the currently stored reason.
         ConsoliAds.onRewardedVideoAdCompletedEvent += rewardUser;
        
     }
@@ -72,8 +72,7 @@ public class RewardedVideoHelper : MonoBehaviour
 
         if (ConsoliAds.Instance.IsRewardedVideoAvailable(rewardedVideoAd)) 
         {
-
-            rewardUser();// rewardAd directly after opening not after watching
+            // The reward comes from the SDK's completion event, once the video has been watched.
             ConsoliAds.Instance.ShowRewardedVideo(rewardedVideoAd);
         }
         else 

@@ -135,7 +135,7 @@ public class MissionTests : Session
 		Do ("hit Player Hurdle");
 		float before = Timer;
 		Do ("click RewardTime", "click WatchTime");
-		Assert.True (Timer >= before + 60);
+		Assert.InRange (Timer, before + 59, before + 61);
 		Do ("click NoTime", "click RewardHealth", "click WatchHealth");
 		Assert.Equal (1, Fill ("HealthImage"));
 
