@@ -9,7 +9,8 @@ public class MainMenu : MonoBehaviour {
 	// Use this for initialization
 	void Start () 
 	{
-	soundOff.SetActive (true);
+	soundOff.SetActive (GameManager.Instance.gameSound != 0);
+	soundOn.SetActive (GameManager.Instance.gameSound == 0);
 	// The banner is requested every time the main menu opens.
 	ConsoliAds.Instance.ShowBanner(0);
         Time.timeScale = 1f;
