@@ -25,7 +25,7 @@ public class timerscript : MonoBehaviour
 	}
         else
         {
-            // Called every frame once time reaches zero.
+            // LevelFail disables this component, so this runs once.
             GameObject.Find("RCCCanvas").GetComponent<GameStates>().LevelFail();
             timetext.text = "00:00";
         }
