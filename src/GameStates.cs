@@ -3,14 +3,14 @@ using System.Collections;
 using UnityEngine.UI;
 
 /// <summary>
-/// Shows the result panels and applies the completion reward. counter1 and counter2 make each
+/// Shows the result panels and applies the completion reward. completed and failed make each
 /// outcome take effect once per scene load.
 /// </summary>
 public class GameStates : MonoBehaviour {
 
 	public GameObject LevelCompPanel,LevelFailPanel;
-	int counter1;
-	int counter2;
+	int completed;
+	int failed;
 
 	// Use this for initialization
 	void Start () 
@@ -32,7 +32,7 @@ public class GameStates : MonoBehaviour {
 
 		// Repeated fail calls, for example from several collisions, only vibrate and show the
 		// panel the first time.
-		if (counter2 == 0) 
+		if (failed == 0) 
 		{
 			Handheld.Vibrate ();
 			LevelFailPanel.SetActive (true);
@@ -40,18 +40,18 @@ public class GameStates : MonoBehaviour {
 			GameObject.Find ("RCCCanvas").GetComponent<timerscript> ().enabled = false;
 
 		}
-		counter2 = 1;
+		failed = 1;
 	}
 
 	IEnumerator Waittocomplete()
 	{
 		// The 2 s wait lets the finish play out before the timer stops. The panel and mute are
-		// applied on every call, but the cash and unlock are guarded by counter1.
+		// applied on every call, but the cash and unlock are guarded by completed.
 		yield return new WaitForSeconds (2f);
 		GameObject.Find ("RCCCanvas").GetComponent<timerscript> ().enabled = false;
 		LevelCompPanel.SetActive (true);
 		AudioListener.volume = 0f;
-		if (counter1 == 0) 
+		if (completed == 0) 
 		{
 			Handheld.Vibrate ();
 			if (Application.loadedLevelName != "Level20") {
@@ -63,7 +63,7 @@ public class GameStates : MonoBehaviour {
 					PlayerPrefs.SetInt ("opl", GameManager.Instance.selected_Level);
 				}
 			}
-			counter1 = 1;
+			completed = 1;
 		}
 
 	}
