@@ -38,7 +38,7 @@ public class PlayerScript : MonoBehaviour
 	public GameObject camera;
 	public GameObject speech;
 
-	private int a;
+	private int pickedUp;
 	private int count;
 	private int parked;
 	private int healthRewards;
@@ -68,8 +68,8 @@ public class PlayerScript : MonoBehaviour
 		if (ParkImage.GetComponent<UnityEngine.UI.Image> ().fillAmount == 1f) 
 		{         
 			if (GameManager.Instance.selected_Level == 10) {
-				// On level 10 parked latches this block, apart from the pickup's latch a. After
-				// RCCCamera is deactivated, GameObject.Find can no longer return it.
+				// On level 10 parked latches this block, apart from the pickup's latch pickedUp.
+				// After RCCCamera is deactivated, GameObject.Find can no longer return it.
 				if (parked == 0) {
 					
 					speech.SetActive (true);
@@ -101,7 +101,7 @@ public class PlayerScript : MonoBehaviour
 			// rigidbody kinematic. The door and passengers then animate, and the pickup is swapped
 			// for the destination.
 			if (GameManager.Instance.selected_Level == 3 || GameManager.Instance.selected_Level == 8) {
-				if (a == 0) {
+				if (pickedUp == 0) {
 					// Shown at full alpha instantly, then faded out over 6 seconds.
 					InstructionText.CrossFadeAlpha (1f, 0f, false);
 					InstructionText.CrossFadeAlpha (0f, 6f, false);
@@ -115,14 +115,14 @@ public class PlayerScript : MonoBehaviour
 					PickupPoint.SetActive (false);
 					TempParkImage.enabled = false;
 					Destination.SetActive (true);
-					a = 1;
+					pickedUp = 1;
 				}
 			}
 
 			// Levels 7, 9 and 10 swap pickup for destination without stopping the vehicle.
 			if(GameManager.Instance.selected_Level == 7 || GameManager.Instance.selected_Level == 9 || GameManager.Instance.selected_Level == 10)
 			{
-				if (a == 0) 
+				if (pickedUp == 0) 
 				{
 					InstructionText.CrossFadeAlpha (1f, 0f, false);
 					InstructionText.CrossFadeAlpha (0f, 6f, false);
@@ -130,7 +130,7 @@ public class PlayerScript : MonoBehaviour
 					TempParkImage.enabled = false;
 					Destination.SetActive (true);
 					PickupPoint.SetActive (false);
-					a = 1;
+					pickedUp = 1;
 				}
 
 			}
@@ -171,7 +171,7 @@ public class PlayerScript : MonoBehaviour
 	//------------------------------------------------------------------------------------------
 	void RewardTime()
 	{
-		if(ConsoliAds . Instance . IsRewardedVideoAvailable (a))
+		if(ConsoliAds . Instance . IsRewardedVideoAvailable (pickedUp))
 		{
 			GameObject.Find ("RCCCanvas").GetComponent<timerscript> ().time += 60f;
 		}
