@@ -12,7 +12,7 @@ public class TestLoopLogicSript : MonoBehaviour
 	public int index;
 	public GameObject Particles;
 
-	private int a;
+	private int completed;
 
 	// Use this for initialization
 	void Start ()
@@ -25,10 +25,10 @@ public class TestLoopLogicSript : MonoBehaviour
 	void Update () 
 	{
         
-        // a latches completion so LevelComplete and the particles run only once.
-        if  (index>=Targets.Length && a==0)
+        // completed makes LevelComplete and the particles run only once.
+        if  (index>=Targets.Length && completed==0)
 		{
-			a = 1;
+			completed = 1;
 			GameObject.Find ("RCCCanvas").GetComponent<GameStates> ().LevelComplete ();
 			Particles.SetActive (true);
 		}
@@ -48,13 +48,13 @@ public class TestLoopLogicSript : MonoBehaviour
 	}
 
 	/// <summary>
-	/// The parameter a shadows the field. Only Targets[a] is left active.
+	/// Only Targets[next] is left active.
 	/// </summary>
-	void ActiveNextGOB(int a)
+	void ActiveNextGOB(int next)
 	{
 		for (int i = 0; i < Targets.Length; i++)
         {			
-			if (i == a)
+			if (i == next)
             {
 				Targets [i].SetActive (true);
 			} 
