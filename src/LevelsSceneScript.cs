@@ -23,8 +23,8 @@ public class LevelsSceneScript : MonoBehaviour {
 		// "opl" holds the highest level completed. Indexes 0 through opl are unlocked, so button
 		// index i is level i+1 and the level after the last one completed opens. "opl" must stay
 		// below levels.Length or the loop throws.
-		int a = PlayerPrefs.GetInt ("opl");
-		for (int i = 0; i<=a; i++) 
+		int opl = PlayerPrefs.GetInt ("opl");
+		for (int i = 0; i<=opl; i++) 
 		{
 			levels[i].GetComponent<Button>().interactable =true;
 			levels [i].transform.Find ("Lock").GetComponent<Image>().enabled = false;
