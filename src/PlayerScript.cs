@@ -204,14 +204,14 @@ public class PlayerScript : MonoBehaviour
 	}
 
     //--------------------------------------------------------------------------------------------
-    void OnTriggerExit(Collider trag)
+    void OnTriggerExit(Collider other)
 	{
-        if (trag.gameObject.tag == "Destination")
+        if (other.gameObject.tag == "Destination")
         {
             print("Limo not Parked");
             isParkOut = true;
         }
-        if (trag.gameObject.tag == "TempPark")
+        if (other.gameObject.tag == "TempPark")
 		{
 			print ("Car not Parked");
 			isTempParkOut = true;
